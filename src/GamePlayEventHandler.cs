@@ -17,6 +17,7 @@ public class GamePlayEventHandler : MonoBehaviour
         InputAttack();
         InputReload();
         InputZoom();
+        InputLookPad();
     }
 
     /// <summary>
