@@ -55,6 +55,15 @@ public class GameTests
 
     void toCamera() => run("Guns_UseButton");
 
+    // Closing a popup hides it and brings the UI back; gives what closing logged.
+    string close(string popup)
+    {
+        string output = run(popup + "_CloseButton");
+        Assert.False(active(popup));
+        Assert.True(active("UI"));
+        return output;
+    }
+
     // A scene of the test's own with the controls that no game scene holds: a slider one unit
     // long over a background a little wider, a check box and a button with a click sound.
     void loadControls()
@@ -272,10 +281,7 @@ public class GameTests
         run("SettingsButton");
         Assert.True(active("SettingsPopup"));
         Assert.False(active("UI"));
-        string output = run("SettingsPopup_CloseButton");
-        Assert.False(active("SettingsPopup"));
-        Assert.True(active("UI"));
-        Assert.Contains("store: rating dialog shown", output);
+        Assert.Contains("store: rating dialog shown", close("SettingsPopup"));
     }
 
     [Fact]
@@ -376,10 +382,7 @@ public class GameTests
         Assert.False(active("UI"));
         Assert.Contains("share sheet: " + photo, run("PhotoPopup_ShareButton"));
         Assert.Contains("gallery: opened", run("PhotoPopup_GalleryButton"));
-        string output = run("PhotoPopup_CloseButton");
-        Assert.False(active("PhotoPopup"));
-        Assert.True(active("UI"));
-        Assert.Contains("ads: interstitial", output);
+        Assert.Contains("ads: interstitial", close("PhotoPopup"));
     }
 
     [Fact]
@@ -413,9 +416,6 @@ public class GameTests
         Assert.Contains("video player: playing " + video, run("VideoPopup_PlayButton"));
         Assert.Contains("share sheet: " + video, run("VideoPopup_ShareButton"));
         Assert.Contains("gallery: opened", run("VideoPopup_GalleryButton"));
-        string output = run("VideoPopup_CloseButton");
-        Assert.False(active("VideoPopup"));
-        Assert.True(active("UI"));
-        Assert.Contains("ads: interstitial", output);
+        Assert.Contains("ads: interstitial", close("VideoPopup"));
     }
 }

@@ -12,14 +12,7 @@ namespace UnityEngine
 
         public string name { get; set; }
 
-        public static Object Instantiate(Object original)
-        {
-            if (original == null)
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
-            return new GameObject(original.name + "(Clone)");
-        }
+        public static Object Instantiate(Object original) => new GameObject(original.name + "(Clone)");
 
         public static void Destroy(Object obj)
         {
