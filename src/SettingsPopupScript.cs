@@ -129,8 +129,7 @@ public class SettingsPopupScript : MonoBehaviour
                 generateComponentAction<MorePPEffects.BlackAndRed>("BlackAndRed");
                 break;
             case "SettingsPopup_BlackAndWhite":
-                // The BlackAndWhite button applies the BlackAndBlue component.
-                generateComponentAction<MorePPEffects.BlackAndBlue>("BlackAndWhite");
+                generateComponentAction<MorePPEffects.BlackAndWhite>("BlackAndWhite");
                 break;
             case "SettingsPopup_Anaglyph3D":
                 generateComponentAction<MorePPEffects.Anaglyph3D>("Anaglyph3D");

@@ -29,6 +29,6 @@ namespace MorePPEffects
     public class CircularBlur : MonoBehaviour { }
     public class BleachBypass : MonoBehaviour { }
     public class BlackAndRed : MonoBehaviour { }
-    public class BlackAndBlue : MonoBehaviour { }
+    public class BlackAndWhite : MonoBehaviour { }
     public class Anaglyph3D : MonoBehaviour { }
 }

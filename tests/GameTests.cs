@@ -316,14 +316,14 @@ public class GameTests
         foreach (string camera in new[] { "FPSCamera", "PhoneCamera" })
         {
             Assert.NotNull(GameObject.Find(camera).GetComponent<MorePPEffects.Wiggle>());
-            Assert.NotNull(GameObject.Find(camera).GetComponent<MorePPEffects.BlackAndBlue>());
+            Assert.NotNull(GameObject.Find(camera).GetComponent<MorePPEffects.BlackAndWhite>());
         }
         Assert.True(selected("BlackAndWhite"));
         run("SettingsPopup_Wiggle");
         foreach (string camera in new[] { "FPSCamera", "PhoneCamera" })
         {
             Assert.Null(GameObject.Find(camera).GetComponent<MorePPEffects.Wiggle>());
-            Assert.NotNull(GameObject.Find(camera).GetComponent<MorePPEffects.BlackAndBlue>());
+            Assert.NotNull(GameObject.Find(camera).GetComponent<MorePPEffects.BlackAndWhite>());
         }
     }
 
