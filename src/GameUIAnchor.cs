@@ -26,7 +26,7 @@ public class GameUIAnchor : MonoBehaviour
     private void setup()
     {
         // Example: 1920x1080 gives a ratio of 1.78, so the right edge is at x = 0.89.
-        ratio = (float)Screen.width / (float)Screen.height;
+        ratio = (float)Screen.width / Screen.height;
         screenParam = Screen.width + Screen.height;
 
         if (right)

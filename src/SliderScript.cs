@@ -46,7 +46,7 @@ public class SliderScript : MonoBehaviour {
 
         
         // Example: range 0..10, default 5 and length 4 put the knob at start + 2.
-        setKnobXPosition(sliderStartPositionX + (((float)defaultValue-range.x)/(range.y-range.x)*(sliderLenght)));
+        setKnobXPosition(sliderStartPositionX + ((defaultValue-range.x)/(range.y-range.x)*(sliderLenght)));
         setValue(sliderKnob.position.x);
     }
 
